@@ -1,0 +1,34 @@
+using UnityEngine;
+
+public class DeadEffect : MonoBehaviour {
+
+	public DeadEffect ()
+	{
+	}
+	private bool is_fallow=true;
+
+
+	void Start () {
+		Invoke ("cancle_fallow",4);
+
+		SoundMgr.instance.play (1);
+		Invoke ("play_exp", 2f);
+	}
+
+	void play_exp()
+	{
+		SoundMgr.instance.play (2);
+	}
+
+	void cancle_fallow()
+	{
+		is_fallow = false;
+	}
+
+	void Update () {
+		if (is_fallow &&GameObject.Find ("GameManager").GetComponent<GameManager> ()&&GameObject.Find ("GameManager").GetComponent<GameManager> ().get_enmey_body ()) {
+			Vector3 dirt = GameObject.Find ("GameManager").GetComponent<GameManager> ().get_enmey_body ().gameObject.transform.position;
+			transform.position = new Vector3 (dirt.x,dirt.y,-10);
+		}
+	}
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+
+public class speed_show : MonoBehaviour
+{
+    // Start is called before the first frame update
+
+    bool is_init = false;
+    void Start()
+    {
+       
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if(!is_init)
+        {
+            if(MenuManager.instance)
+            {
+                is_init = true;
+                MenuManager.instance.set_add_speed_obj(gameObject);
+            }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+using DG.Tweening;
+using UnityEngine;
+
+public class BuyWeapon : MonoBehaviour
+{
+    bool is_init = false;
+    int state;
+
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (!is_init && MenuManager.instance)
+        {
+            is_init = true;
+            MenuManager.instance.set_weapon_panel(this.gameObject);
+        }
+    }
+}

@@ -1,0 +1,100 @@
+using UnityEngine;
+using System.Collections;
+using PathologicalGames;
+using DG.Tweening;
+
+public class EnmeyManager : MonoBehaviour {
+	public static EnmeyManager ins ;
+	public GameObject obj_bubby;
+	public GameObject obj_ColorHource;
+	public GameObject obj_Dount;
+	public GameObject obj_Dragon;
+	public GameObject obj_greenbug;
+	public GameObject obj_Hourse1;
+	public GameObject obj_Lovegirl;
+	public GameObject obj_Mexico;
+	public GameObject obj_Pubby;
+	public GameObject obj_RedHourse;
+	public GameObject obj_Unicom;
+	int create_style;
+
+
+	// Use this for initialization
+	void Start () {
+		ins = this;
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+
+	public void create_enmey(int style)
+	{
+		create_style = style;
+		Create_Bubby ();
+
+	}
+
+	void Create_Bubby()
+	{
+		
+		StartCoroutine (create_Enmey());
+	}
+	
+	IEnumerator create_Enmey()
+	{
+		
+		string pool_name = EnmeyType.Bubby_name;
+		GameObject obj = obj_bubby;
+		switch (create_style) {
+		case 1:
+			break ;
+		case 2:
+			pool_name = EnmeyType.ColorHource_name;
+			obj = obj_ColorHource;
+			break ;
+		case 3:
+			pool_name = EnmeyType.Dount_name;
+			obj =obj_Dount;
+			break ;
+		case 4:
+			pool_name = EnmeyType.Dragon_name;
+			obj = obj_Dragon;
+			break ;
+		case 5:
+			pool_name = EnmeyType.green_bug_name;
+			obj = obj_greenbug;
+			break ;
+		case 6:
+			pool_name = EnmeyType.Hourse1_name;
+			obj = obj_Hourse1;
+			break ;
+		case 7:
+			pool_name = EnmeyType.Lovegirl_name;
+			obj =obj_Lovegirl;
+			break ;
+		case 8:
+			pool_name = EnmeyType.Mexico_name;
+			obj = obj_Mexico;
+			break ;
+		case 9:
+			pool_name = EnmeyType.Pubby_name;
+			obj = obj_Pubby;
+			break ;
+		case 10:
+			pool_name = EnmeyType.RedHourse_name;
+			obj =obj_RedHourse;
+			break ;
+		case 11:
+			pool_name = EnmeyType.Unicom_name;
+			obj = obj_Unicom;
+			break ;
+		}
+		SpawnPool shapesPool = PoolManager.Pools[pool_name]; 
+		Transform tac = shapesPool.Spawn(obj); 
+		tac.transform.position = EnmeyType.Init_enmey_pois;
+		yield return null ; 
+	}
+}
