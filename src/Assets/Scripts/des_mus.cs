@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class des_mus : MonoBehaviour {
+
+	public bool get_can_des()
+	{
+		return !GetComponent<AudioSource> ().isPlaying;
+	}
+}
