@@ -138,10 +138,7 @@ namespace UnityEngine.SceneManagement
 
         static void report(Exception e, string where)
         {
-            MethodBase site = e.TargetSite;
-            string at = site?.DeclaringType != null && site.DeclaringType.Assembly != typeof(Engine).Assembly
-                ? site.DeclaringType.Name + "." + site.Name : where;
-            Console.WriteLine("error: " + at + ": " + e.Message);
+            Console.WriteLine("error: " + where + ": " + e.Message);
         }
 
         internal static void invoke(MonoBehaviour target, string method, float time, float rate)
