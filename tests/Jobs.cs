@@ -155,6 +155,19 @@ public class Jobs
     }
 
     [Fact]
+    public void Shoot_starts_at_the_fire_point_and_hurts_a_monster_that_has_no_hurt_animation()
+    {
+        Game.play();
+        Transform fire = GameObject.Find("Weapons/knife/fire").transform;
+        fire.localPosition = new Vector3(0.5f, 0.25f, 0f);
+        Assert.Equal(fire.position, GameManager.instance.get_fire_pois());
+
+        GameManager.instance.get_enmey_body().transform.parent.GetComponent<Enemy>().be_hurt_anim = "";
+        Game.run("press", "wait 2", "release", "wait 1");
+        Assert.True(GameLogic.instance.get_blood() < 200);
+    }
+
+    [Fact]
     public void Win_when_the_blood_is_gone_raises_the_level_and_shows_the_coins()
     {
         Game.play();

@@ -605,7 +605,7 @@ public class GameManager : MonoBehaviour
         Vector3 vec = Vector3.zero;
         if (obj_weapon != null && obj_weapon.transform.Find("fire") != null)
         {
-            vec = obj_weapon.transform.position;
+            vec = obj_weapon.transform.Find("fire").position;
         }
         return vec;
     }

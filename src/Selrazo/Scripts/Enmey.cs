@@ -44,7 +44,8 @@ public class Enemy : MonoBehaviour {
 		GameObject body = transform.Find ("Body").gameObject;
 		Vector2 vv = new Vector2(ve.x * 500 , ve.y * 500);
 		body.GetComponent<Rigidbody2D> ().AddForce (vv);
-
+		SoundMgr.instance.play (3);
+		GameLogic.instance.hurt_enmey ();
 
 		if (be_hurt_anim == null || be_hurt_anim == string.Empty) {
 			return;
@@ -53,8 +54,6 @@ public class Enemy : MonoBehaviour {
 		enmey_anim.state.SetAnimation(0, be_hurt_anim , true).Complete += delegate {
 			reset_to_idle();
 		};
-		SoundMgr.instance.play (3);
-		GameLogic.instance.hurt_enmey ();
 	} 
 
 	void reset_to_idle()

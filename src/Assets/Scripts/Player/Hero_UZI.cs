@@ -113,6 +113,10 @@ public class Hero_UZI : MonoBehaviour
         state = state_run;
         hero_anim = gameObject.transform.Find("BodyAnim").transform.GetComponent<Spine.Unity.SkeletonAnimation>();
         hero_leg = gameObject.transform.Find("Leg").transform.GetComponent<Spine.Unity.SkeletonAnimation>();
+        hero_anim.state.Complete += delegate (Spine.TrackEntry a)
+        {
+            shoot_finish();
+        };
         first_set_anim();
         Invoke("fix_self", 0.5f);
     }
@@ -280,10 +284,6 @@ public class Hero_UZI : MonoBehaviour
             {
                 hero_anim.state.ClearTracks();
                 hero_anim.state.SetAnimation(0, "aim_UZI", true);
-                hero_anim.state.Complete += delegate (Spine.TrackEntry a)
-                {
-                    shoot_finish();
-                };
                 hero_anim.state.TimeScale = 4.0f;
             }
 

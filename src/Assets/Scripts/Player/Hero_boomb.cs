@@ -116,6 +116,10 @@ public class Hero_boomb : MonoBehaviour {
         state = state_run;
         hero_anim = gameObject.transform.Find("BodyAnim").transform.GetComponent<Spine.Unity.SkeletonAnimation>();
         hero_leg = gameObject.transform.Find("Leg").transform.GetComponent<Spine.Unity.SkeletonAnimation>();
+        hero_anim.state.Complete += delegate (Spine.TrackEntry a)
+        {
+            shoot_finish();
+        };
         first_set_anim();
         Invoke("fix_self", 0.5f);
     }
@@ -296,10 +300,6 @@ public class Hero_boomb : MonoBehaviour {
             if (state == state_shoot)
             {
                 hero_anim.state.SetAnimation(0, "hands_machete_shot", true);
-                hero_anim.state.Complete += delegate (Spine.TrackEntry a)
-                {
-                    shoot_finish();
-                }; 
                 hero_anim.state.TimeScale = 1.0f;
             }
             last_state = state;
