@@ -65,7 +65,7 @@ public class PlayerData : MonoBehaviour
             player_level[id] = player_level[id] + 1;
             save();
             GameManager.instance.set_total_diamond(surplusDia);
-            SoundMgr.instance.play(10);
+            SoundMgr.instance.play(SoundMgr.style_buy_success);
         }
         
 
@@ -77,7 +77,7 @@ public class PlayerData : MonoBehaviour
             int surplusDia = GameManager.instance.get_total_diamond() - purchase_price[id];
             is_unlock[id] = true;
             GameManager.instance.set_total_diamond(surplusDia);
-            SoundMgr.instance.play(10);
+            SoundMgr.instance.play(SoundMgr.style_buy_success);
             save();
         }
     }

@@ -71,86 +71,86 @@ public class BulletManager : MonoBehaviour {
 		switch (GameManager.instance.get_weapon_type ()) {
 		case 9:
 			obj = obj_ak47;
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			break;
 		case 21:
 			obj = obj_Alien_Blaster;
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			break;
 		case 10:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_bird;
 			break;
 		case 15:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_Darts;
 			break;
 		case 5:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_electric_saw;
 			break;
 		case 17:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_game_handle;
 			break;
 		case 19:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_gold_grenade;
 			break;
 		case 2:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_grenade;
 			break;
 		case 3:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_gun;
 			break;
 		case 11:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_hammer;
 			break;
 		case 1:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_knife;
 			break;
 		case 16:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_Laser_gun;
 			break;
 		case 14:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_Laser_sword;
 			break;
 		case 8:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_oil;
 			break;
 		case 7:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_pixel_spade;
 			break;
 		case 12:
-			SoundMgr.instance.play (6);
+			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_propeller;
 			break;
 		case 18:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_Rocket;
 			break;
 		case 6:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_shotgun;
 			break;
 		case 20:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_Sniper_rifle;
 			break;
 		case 4:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_uzi;
 			break;
 		case 13:
-			SoundMgr.instance.play (4);
+			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_yellow_machine_gun;
 			break;
 		}

@@ -39,13 +39,13 @@ public class ButtonMG : MonoBehaviour {
 			AndroidJavaObject unityPlayer = new AndroidJavaObject("com.ralrito.Utils");
 			unityPlayer.CallStatic("ShowOverVideo");
 
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 
 		}
 
 		if(obj.name.Equals("normal_collect"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			GameManager.instance.hide_win_panel ();
 			Invoke ("show_m",0.2f);
 			GameManager.instance.set_total_coins(GameManager.instance.get_total_coins()+GameLogic.instance.get_game_coin());
@@ -55,60 +55,60 @@ public class ButtonMG : MonoBehaviour {
 
 		if(obj.name.Equals("pause_button"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			GameLogic.instance.PauseGame ();
 		}
 
 		if(obj.name.Equals("resume_button")||obj.name.Equals("close_pause_button"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			GameLogic.instance.ResumeGame();
 		}
 
 		if(obj.name.Equals("Weapon_BUTTON"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			MenuManager.instance.show_weapon ();
 
 		}
 
 		if(obj.name.Equals("Hero_BUTTON"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			MenuManager.instance.show_hero ();
 		}
 
 		if(obj.name.Equals("coin_upgrade"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			MenuManager.instance.show_coin ();
 		}
 
 		if(obj.name.Equals("time_upgrade"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			MenuManager.instance.show_time ();
 		}
 
 		if(obj.name.Equals("speed_upgrade"))
 		{
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 			MenuManager.instance.show_speed ();
 		}
 
 		if (obj.name.Equals ("UpgradePowerButton")&&obj.transform.parent.GetComponent<WeaponItem>()) {
 			obj.transform.parent.GetComponent<WeaponItem> ().upgrade_weapon_power ();
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 		}
 
 		if (obj.name.Equals ("UpgradeBulletButton")&&obj.transform.parent.GetComponent<WeaponItem>()) {
 			obj.transform.parent.GetComponent<WeaponItem> ().upgrade_weapon_bullet();
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 		}
 
 		if (obj.name.Equals ("BuyWeaponButton")&&obj.transform.parent.GetComponent<WeaponItem>()) {
 			obj.transform.parent.GetComponent<WeaponItem> ().buy_weapon();
-			SoundMgr.instance.play (9);
+			SoundMgr.instance.play (SoundMgr.style_button_click);
 		}
 
 		if (obj.name.Equals ("hero_icon")&&obj.transform.parent.GetComponent<PlayerItem>()) {
@@ -159,7 +159,7 @@ public class ButtonMG : MonoBehaviour {
 
 	public void DIAMOND_VideoSuccess()
 	{
-		SoundMgr.instance.play (10);
+		SoundMgr.instance.play (SoundMgr.style_buy_success);
 		GameManager.instance.set_total_diamond (GameManager.instance.get_total_diamond () + 2);
 		if (VideoDiamond.instance) {
 			VideoDiamond.instance.hide_button ();
@@ -168,7 +168,7 @@ public class ButtonMG : MonoBehaviour {
 
 	public void DIAMOND_VideoFail()
 	{
-		SoundMgr.instance.play (9);
+		SoundMgr.instance.play (SoundMgr.style_button_click);
 		if (VideoDiamond.instance) {
 			VideoDiamond.instance.hide_button ();
 		}

@@ -11,13 +11,13 @@ public class DeadEffect : MonoBehaviour {
 	void Start () {
 		Invoke ("cancle_fallow",4);
 
-		SoundMgr.instance.play (1);
+		SoundMgr.instance.play (SoundMgr.style_enmey_exp);
 		Invoke ("play_exp", 2f);
 	}
 
 	void play_exp()
 	{
-		SoundMgr.instance.play (2);
+		SoundMgr.instance.play (SoundMgr.style_enmey_bomb);
 	}
 
 	void cancle_fallow()

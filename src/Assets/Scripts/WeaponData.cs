@@ -180,7 +180,7 @@ public class WeaponData : MonoBehaviour
                 int t_money = GameManager.instance.get_total_coins() - purchase_price[index];
                 is_unlock[index] = true;
                 GameManager.instance.set_total_coins(t_money);
-                SoundMgr.instance.play(10);
+                SoundMgr.instance.play(SoundMgr.style_buy_success);
                 save();
             }
         }
@@ -200,7 +200,7 @@ public class WeaponData : MonoBehaviour
 
             GameManager.instance.set_total_coins(t_money);
 
-            SoundMgr.instance.play(10);
+            SoundMgr.instance.play(SoundMgr.style_buy_success);
 
             save();
         }
@@ -218,7 +218,7 @@ public class WeaponData : MonoBehaviour
             int t_money = GameManager.instance.get_total_coins() - get_upgrade_bullet_num(index);
             bullet_level[index] += 1;
             GameManager.instance.set_total_coins(t_money);
-            SoundMgr.instance.play(10);
+            SoundMgr.instance.play(SoundMgr.style_buy_success);
 
             save();
 

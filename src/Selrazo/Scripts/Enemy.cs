@@ -44,7 +44,7 @@ public class Enemy : MonoBehaviour {
 		GameObject body = transform.Find ("Body").gameObject;
 		Vector2 vv = new Vector2(ve.x * 500 , ve.y * 500);
 		body.GetComponent<Rigidbody2D> ().AddForce (vv);
-		SoundMgr.instance.play (3);
+		SoundMgr.instance.play (SoundMgr.style_enmey_hurt);
 		GameLogic.instance.hurt_enmey ();
 
 		if (be_hurt_anim == null || be_hurt_anim == string.Empty) {
@@ -65,7 +65,7 @@ public class Enemy : MonoBehaviour {
 	public void move_to_screen()
 	{
 		Obj_Achor.transform.DOLocalMove (new Vector3(4.36f, 6.44f, 8.95f), 1.5f);
-		SoundMgr.instance.play (7);
+		SoundMgr.instance.play (SoundMgr.style_enmey_in);
 	}
 
 	public void dead()
@@ -82,7 +82,7 @@ public class Enemy : MonoBehaviour {
 
 	public void move_out_screen()
 	{
-		SoundMgr.instance.play (8);
+		SoundMgr.instance.play (SoundMgr.style_enmey_out);
 		enmey_anim.state.SetAnimation(0, "escape", false);
 
 		Obj_Achor.transform.DOLocalMove(new Vector3(4.36f, 10.44f, 8.95f) , 1f).SetEase(Ease.InOutBack);

@@ -58,7 +58,7 @@ public class gamecoin : MonoBehaviour {
 			is_destroy = true;
 			state = state_destroy;
 			GameObject.Find ("GameManager").GetComponent<GameManager> ().Effect (EffectMgr.style_eat_coin , transform.position);
-			SoundMgr.instance.play (5);
+			SoundMgr.instance.play (SoundMgr.style_eat_coin);
 		}
 	}
 }
