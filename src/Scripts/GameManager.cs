@@ -648,55 +648,55 @@ public class GameManager : MonoBehaviour
         weapon_style = 0;
         switch (weapon_type)
         {
-            case 9:
+            case WeaponType.type_ak47:
                 weapon_style = 2;
                 break;
-            case 21:
+            case WeaponType.type_Alien_Blaster:
                 weapon_style = 2;
                 break;
-            case 10:
+            case WeaponType.type_bird:
                 break;
-            case 15:
+            case WeaponType.type_Darts:
                 break;
-            case 5:
+            case WeaponType.type_electricsaw:
                 break;
-            case 17:
+            case WeaponType.type_game_handle:
                 break;
-            case 19:
+            case WeaponType.type_gold_grenade:
                 break;
-            case 2:
+            case WeaponType.type_grenade:
                 break;
-            case 3:
+            case WeaponType.type_gun:
                 weapon_style = 2;
                 break;
-            case 11:
+            case WeaponType.type_Hammer:
                 break;
-            case 1:
+            case WeaponType.type_knife:
                 break;
-            case 16:
+            case WeaponType.type_Laser_gun:
                 weapon_style = 2;
                 break;
-            case 14:
+            case WeaponType.type_Laser_sword:
                 break;
-            case 8:
+            case WeaponType.type_oil:
                 break;
-            case 7:
+            case WeaponType.type_pixel_spade:
                 break;
-            case 12:
+            case WeaponType.type_propeller:
                 break;
-            case 18:
+            case WeaponType.type_Rocket:
                 weapon_style = 2;
                 break;
-            case 6:
+            case WeaponType.type_shotgun:
                 weapon_style = 2;
                 break;
-            case 20:
+            case WeaponType.type_sniper_rifle:
                 weapon_style = 2;
                 break;
-            case 4:
+            case WeaponType.type_uzi:
                 weapon_style = 2;
                 break;
-            case 13:
+            case WeaponType.type_yellow_machinegun:
                 weapon_style = 2;
                 break;
         }

@@ -69,87 +69,87 @@ public class BulletManager : MonoBehaviour {
 
 
 		switch (GameManager.instance.get_weapon_type ()) {
-		case 9:
+		case WeaponType.type_ak47:
 			obj = obj_ak47;
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			break;
-		case 21:
+		case WeaponType.type_Alien_Blaster:
 			obj = obj_Alien_Blaster;
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			break;
-		case 10:
+		case WeaponType.type_bird:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_bird;
 			break;
-		case 15:
+		case WeaponType.type_Darts:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_Darts;
 			break;
-		case 5:
+		case WeaponType.type_electricsaw:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_electric_saw;
 			break;
-		case 17:
+		case WeaponType.type_game_handle:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_game_handle;
 			break;
-		case 19:
+		case WeaponType.type_gold_grenade:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_gold_grenade;
 			break;
-		case 2:
+		case WeaponType.type_grenade:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_grenade;
 			break;
-		case 3:
+		case WeaponType.type_gun:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_gun;
 			break;
-		case 11:
+		case WeaponType.type_Hammer:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_hammer;
 			break;
-		case 1:
+		case WeaponType.type_knife:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_knife;
 			break;
-		case 16:
+		case WeaponType.type_Laser_gun:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_Laser_gun;
 			break;
-		case 14:
+		case WeaponType.type_Laser_sword:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_Laser_sword;
 			break;
-		case 8:
+		case WeaponType.type_oil:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_oil;
 			break;
-		case 7:
+		case WeaponType.type_pixel_spade:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_pixel_spade;
 			break;
-		case 12:
+		case WeaponType.type_propeller:
 			SoundMgr.instance.play (SoundMgr.style_shrow);
 			obj = obj_propeller;
 			break;
-		case 18:
+		case WeaponType.type_Rocket:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_Rocket;
 			break;
-		case 6:
+		case WeaponType.type_shotgun:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_shotgun;
 			break;
-		case 20:
+		case WeaponType.type_sniper_rifle:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_Sniper_rifle;
 			break;
-		case 4:
+		case WeaponType.type_uzi:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_uzi;
 			break;
-		case 13:
+		case WeaponType.type_yellow_machinegun:
 			SoundMgr.instance.play (SoundMgr.style_fire);
 			obj = obj_yellow_machine_gun;
 			break;

@@ -49,45 +49,45 @@ public class EnmeyManager : MonoBehaviour {
 		string pool_name = EnmeyType.Bubby_name;
 		GameObject obj = obj_bubby;
 		switch (create_style) {
-		case 1:
+		case EnmeyType.type_Bubby:
 			break ;
-		case 2:
+		case EnmeyType.type_ColorHource:
 			pool_name = EnmeyType.ColorHource_name;
 			obj = obj_ColorHource;
 			break ;
-		case 3:
+		case EnmeyType.type_Dount:
 			pool_name = EnmeyType.Dount_name;
 			obj =obj_Dount;
 			break ;
-		case 4:
+		case EnmeyType.type_Dragon:
 			pool_name = EnmeyType.Dragon_name;
 			obj = obj_Dragon;
 			break ;
-		case 5:
+		case EnmeyType.type_greenbug:
 			pool_name = EnmeyType.green_bug_name;
 			obj = obj_greenbug;
 			break ;
-		case 6:
+		case EnmeyType.type_Hourse1:
 			pool_name = EnmeyType.Hourse1_name;
 			obj = obj_Hourse1;
 			break ;
-		case 7:
+		case EnmeyType.type_Lovegirl:
 			pool_name = EnmeyType.Lovegirl_name;
 			obj =obj_Lovegirl;
 			break ;
-		case 8:
+		case EnmeyType.type_Mexico:
 			pool_name = EnmeyType.Mexico_name;
 			obj = obj_Mexico;
 			break ;
-		case 9:
+		case EnmeyType.type_Pubby:
 			pool_name = EnmeyType.Pubby_name;
 			obj = obj_Pubby;
 			break ;
-		case 10:
+		case EnmeyType.type_RedHourse:
 			pool_name = EnmeyType.RedHourse_name;
 			obj =obj_RedHourse;
 			break ;
-		case 11:
+		case EnmeyType.type_Unicorn:
 			pool_name = EnmeyType.Unicom_name;
 			obj = obj_Unicom;
 			break ;
