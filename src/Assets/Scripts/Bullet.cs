@@ -122,7 +122,7 @@ public class Bullet : MonoBehaviour {
 
 		GameObject.Find ("GameManager").gameObject.GetComponent<GameManager> ().fire_coin (vv);
 
-		GameObject.Find ("GameManager").GetComponent<GameManager> ().Effect (1, vv);
+		GameObject.Find ("GameManager").GetComponent<GameManager> ().Effect (EffectMgr.style_enmey_be_hurt, vv);
 	}
 
 	void OnCollisionEnter2D(Collision2D collision)

@@ -43,7 +43,7 @@ public class CoinManager : MonoBehaviour {
 
 		for (int i = 0; i < 10; i++) {
 			ve = new Vector3 (ve.x,ve.y,1);
-			GameObject.Find ("GameManager").GetComponent<GameManager>().Effect(5,ve);
+			GameObject.Find ("GameManager").GetComponent<GameManager>().Effect(EffectMgr.style_candy,ve);
 		}
 
 	}

@@ -36,7 +36,7 @@ public class PlayerC : MonoBehaviour {
         if (gameObject.transform.Find("dart_pois")) {
             Vector3 pois = gameObject.transform.Find("dart_pois").transform.position;
             pois = new Vector3(pois.x, pois.y, -3.0f);
-            GameObject.Find("GameManager").GetComponent<GameManager>().Effect(2, pois);
+            GameObject.Find("GameManager").GetComponent<GameManager>().Effect(EffectMgr.style_dart, pois);
         }
     }
 	// Update is called once per frame
