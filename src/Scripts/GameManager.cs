@@ -3,7 +3,7 @@ using UnityEngine;
 
 public class GameManager : MonoBehaviour
 {
-    int weapon_style = 2;
+    int weapon_style = PlayerC.style_little_gun;
     int state;
     int last_state;
     const int state_logo = 0;
@@ -645,14 +645,14 @@ public class GameManager : MonoBehaviour
 
     public int get_weapon_style()
     {
-        weapon_style = 0;
+        weapon_style = PlayerC.style_bomb;
         switch (weapon_type)
         {
             case WeaponType.type_ak47:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_Alien_Blaster:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_bird:
                 break;
@@ -667,14 +667,14 @@ public class GameManager : MonoBehaviour
             case WeaponType.type_grenade:
                 break;
             case WeaponType.type_gun:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_Hammer:
                 break;
             case WeaponType.type_knife:
                 break;
             case WeaponType.type_Laser_gun:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_Laser_sword:
                 break;
@@ -685,19 +685,19 @@ public class GameManager : MonoBehaviour
             case WeaponType.type_propeller:
                 break;
             case WeaponType.type_Rocket:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_shotgun:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_sniper_rifle:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_uzi:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
             case WeaponType.type_yellow_machinegun:
-                weapon_style = 2;
+                weapon_style = PlayerC.style_little_gun;
                 break;
         }
         return weapon_style;

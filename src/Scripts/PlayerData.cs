@@ -18,8 +18,8 @@ public class PlayerData : MonoBehaviour
     void Start()
     {
         instance = this;
-        is_unlock = new bool[6];
-        player_level = new int[6];
+        is_unlock = new bool[PlayerConfig.max_hero_num];
+        player_level = new int[PlayerConfig.max_hero_num];
         current_player = PlayerPrefs.GetInt("current_player", 1);
         GameManager.instance.set_player_type(current_player);
         for (int i = 0; i < is_unlock.Length; i++)

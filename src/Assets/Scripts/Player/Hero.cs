@@ -120,7 +120,7 @@ public class Hero : MonoBehaviour {
         init_pois = new Vector3(-4.34f, -5.5f, 0.0f);
         transform.position = init_pois;
         GameObject.Find("GameManager").GetComponent<GameManager>().set_player(gameObject);
-        state = 1;
+        state = state_shoot;
         hero_anim = gameObject.transform.Find("BodyAnim").transform.GetComponent<Spine.Unity.SkeletonAnimation>();
         hero_leg = gameObject.transform.Find("Leg").transform.GetComponent<Spine.Unity.SkeletonAnimation>();
         first_set_anim();

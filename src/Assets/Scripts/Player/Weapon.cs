@@ -50,7 +50,7 @@ public class Weapon : MonoBehaviour {
 
     void init_data() {
         int style = GameObject.Find("GameManager").GetComponent<GameManager>().get_weapon_style();
-        if (style == 2) {
+        if (style == PlayerC.style_little_gun) {
             this.style = style_little_gun;
         }else {
             this.style = style_shrow;
