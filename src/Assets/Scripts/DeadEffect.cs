@@ -2,9 +2,6 @@ using UnityEngine;
 
 public class DeadEffect : MonoBehaviour {
 
-	public DeadEffect ()
-	{
-	}
 	private bool is_fallow=true;
 
 

@@ -126,7 +126,7 @@ public class EffectMgr : MonoBehaviour {
 
 		int a = Random.Range (0, 3);
 		Transform obj;
-		if ((int)a == 2) {
+		if (a == 2) {
 			obj = shapesPool.Spawn (Prefab_candy);
 		} else {
 			obj = shapesPool.Spawn (Prefab_candy_1);

@@ -36,7 +36,7 @@ public class GameLogic : MonoBehaviour {
 	void Start () {
 		instance = this;
 		map_id = Random.Range (0, 7);
-		if (map_id >= (6)) {
+		if (map_id >= 6) {
 			map_id = 1;
 		}
 		if (map_id <= 0) {
@@ -148,7 +148,7 @@ public class GameLogic : MonoBehaviour {
 		case state_show_panel:
 			break ; 
 		case state_pause:
-			Invoke ("rel_resume" , 0.3f);;
+			Invoke ("rel_resume" , 0.3f);
 			GameManager.instance.hide_pause();
 			break;
 			
@@ -299,7 +299,7 @@ public class GameLogic : MonoBehaviour {
 			hurt_times = Random.Range (3 , 10) ; 	
 			wordeffect.instance.create_effect();
 		}
-		if ((int)enmey_blood <= 0 && state == state_gaming) {
+		if (enmey_blood <= 0 && state == state_gaming) {
 			GameManager.instance.game_complete ();
 			state = state_idle;
 			Invoke ("game_success" , 3f);

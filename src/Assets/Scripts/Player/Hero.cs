@@ -210,8 +210,7 @@ public class Hero : MonoBehaviour {
         float bone_pois_y = wea_bone.worldY;
         wea_pois = new Vector2(bone_pois_x,bone_pois_y);
 
-        Quaternion wea_qu = wea_bone.GetLocalQuaternion();
-        wea_qua = wea_qu;
+        wea_qua = wea_bone.GetLocalQuaternion();
     }
 
     /// <summary>

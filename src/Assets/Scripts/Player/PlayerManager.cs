@@ -62,7 +62,6 @@ public class PlayerManager : MonoBehaviour {
     IEnumerator start_create()
     {
         GameObject obj = obj_ninja;
-        int type = GameManager.instance.get_player_type();
         switch (GameManager.instance.get_player_type())
         {
             case PlayerConfig.style_ninja:
