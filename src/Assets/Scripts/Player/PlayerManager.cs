@@ -83,8 +83,8 @@ public class PlayerManager : MonoBehaviour {
                 obj = obj_jsan;
                 break;
         }
-        SpawnPool shapesPool           = PoolManager.Pools[ "Players"   ];
-        Transform tac = shapesPool.Spawn( obj     );
+        SpawnPool shapesPool = PoolManager.Pools["Players"];
+        Transform tac = shapesPool.Spawn(obj);
         tac.transform.position = WeaponType.init_pois;
         yield return null;
     }

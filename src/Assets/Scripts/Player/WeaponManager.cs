@@ -191,8 +191,8 @@ public class WeaponManager : MonoBehaviour {
                 obj = obj_yellow_machine_gun;
                 break;
         }
-        SpawnPool shapesPool           = PoolManager.Pools[ "Weapons"   ];
-        Transform tac = shapesPool.Spawn( obj     );
+        SpawnPool shapesPool = PoolManager.Pools["Weapons"];
+        Transform tac = shapesPool.Spawn(obj);
         tac.transform.position = WeaponType.init_pois;
 		yield return null;
     }

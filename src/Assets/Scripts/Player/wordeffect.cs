@@ -31,8 +31,8 @@ public class wordeffect : MonoBehaviour {
     }
     
     IEnumerator create_ef() { 
-        SpawnPool shapesPool           = PoolManager.Pools[ "WORDEFFECT"];
-        Transform tac = shapesPool.Spawn( effect[create_id]      );
+        SpawnPool shapesPool = PoolManager.Pools["WORDEFFECT"];
+        Transform tac = shapesPool.Spawn(effect[create_id]);
         float random_pois = Random.Range(-1.0f,8.0f);
         tac.transform.position = new Vector3(0.0f,random_pois, -20.0f);
         yield return null;
