@@ -23,7 +23,7 @@ public static class Scene
         ("bubby", EnmeyType.Bubby_name), ("ColorHource", EnmeyType.ColorHource_name), ("Dount", EnmeyType.Dount_name),
         ("Dragon", EnmeyType.Dragon_name), ("greenbug", EnmeyType.green_bug_name), ("Hourse1", EnmeyType.Hourse1_name),
         ("Lovegirl", EnmeyType.Lovegirl_name), ("Mexico", EnmeyType.Mexico_name), ("Pubby", EnmeyType.Pubby_name),
-        ("RedHourse", EnmeyType.RedHourse_name), ("Unicom", EnmeyType.Unicom_name)
+        ("RedHourse", EnmeyType.RedHourse_name), ("Unicom", EnmeyType.Unicorn_name)
     };
 
     static Transform prefabs;

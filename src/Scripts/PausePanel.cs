@@ -26,9 +26,9 @@ public class PausePanel : MonoBehaviour
     public void show()
     {
         transform.DOMove(init_pois, 0.5f).SetEase(Ease.OutBack);
-        Invoke("cco",0.5f);
+        Invoke("stop_game",0.5f);
     }
-    void cco()
+    void stop_game()
     {
         SoundMgr.instance.pause();
         Time.timeScale = 0;

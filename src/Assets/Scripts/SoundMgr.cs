@@ -75,11 +75,11 @@ public class SoundMgr : MonoBehaviour
     public void play( int  style ) {
 	
 		this.style = style;
-		SpawnerA();
+		play_clip();
 	}
-    private void SpawnerA()
+    private void play_clip()
     {
-        Invoke("rs_tim", 1.0f);
+        Invoke("set_can_clean", 1.0f);
 
         can_clean = false;
         if(!audio)
@@ -164,7 +164,7 @@ public class SoundMgr : MonoBehaviour
        
     }
 
-    void rs_tim()
+    void set_can_clean()
     {
         can_clean = true;
     }

@@ -33,11 +33,11 @@ public class EnmeyManager : MonoBehaviour {
 	public void create_enmey(int style)
 	{
 		create_style = style;
-		Create_Bubby ();
+		create ();
 
 	}
 
-	void Create_Bubby()
+	void create()
 	{
 		
 		StartCoroutine (create_Enmey());
@@ -88,7 +88,7 @@ public class EnmeyManager : MonoBehaviour {
 			obj =obj_RedHourse;
 			break ;
 		case EnmeyType.type_Unicorn:
-			pool_name = EnmeyType.Unicom_name;
+			pool_name = EnmeyType.Unicorn_name;
 			obj = obj_Unicom;
 			break ;
 		}

@@ -23,7 +23,7 @@ public class EnmeyType : MonoBehaviour {
 	public const string Mexico_name = "Mexico_prefab"; 
 	public const string Pubby_name = "Pubby_prefab"; 
 	public const string RedHourse_name = "red_hourse_prefab"; 
-	public const string Unicom_name = "Unicorn_prefab"; 
+	public const string Unicorn_name = "Unicorn_prefab"; 
 
 	public static Vector3 Init_enmey_pois = new Vector3(-12.332f, -1.86f, -26f);
 	// Use this for initialization

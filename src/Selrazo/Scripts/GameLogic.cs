@@ -98,11 +98,11 @@ public class GameLogic : MonoBehaviour {
 
 	public void add_coin()
 	{
-		float sting = (int)((base_coins + base_coins * coin_addtion) * (GameManager.instance.get_current_level() * 0.5f));
+		float hit_coins = (int)((base_coins + base_coins * coin_addtion) * (GameManager.instance.get_current_level() * 0.5f));
 		if (GameManager.instance.get_current_level () >= 15) {
-			sting /= 4;
+			hit_coins /= 4;
 		}
-		game_coins += (int)sting;
+		game_coins += (int)hit_coins;
 
 		
 	}
