@@ -253,6 +253,10 @@ public class Jobs
         Assert.Equal(2f, GameObject.Find("PausePanel").transform.position.y, 2);
         Game.run("press", "wait 1", "release");
         Assert.True(GameLogic.instance.get_bullet_num() < bullets);
+
+        Game.run("tap pause_button", "wait 0.2", "tap resume_button", "wait 1");
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(GameObject.Find("SoundMgr").GetComponent<AudioSource>().isPlaying);
     }
 
     [Fact]

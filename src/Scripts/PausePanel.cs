@@ -35,6 +35,7 @@ public class PausePanel : MonoBehaviour
     }
     public void hide()
     {
+        CancelInvoke("stop_game");
         Time.timeScale = 1;
         transform.DOMove(end_pois, 0.5f).SetEase(Ease.OutBack);
         SoundMgr.instance.resume();
