@@ -149,6 +149,7 @@ public class Jobs
         Assert.True(Game.shown("Coins/gamecoin"));
         Assert.True(Game.shown("Candy"));
         Assert.True(GameObject.Find("WORDEFFECT").transform.Cast<Transform>().Any());
+        Assert.Equal(1f, GameObject.Find("Pools/EnmeyHurt/EnmeyHurt/particle").GetComponent<ParticleSystem>().startSize);
 
         Game.run("wait 2");
         Assert.Equal(bullets, GameLogic.instance.get_bullet_num());

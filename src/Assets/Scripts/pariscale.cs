@@ -37,13 +37,13 @@ public class pariscale : MonoBehaviour {
 		var systems = gameObject.GetComponentsInChildren<ParticleSystem>();
 		foreach (var system in systems)
 		{
-			system.startSize = initialSizes[i++] * gameObject.transform.localScale.magnitude;
+			system.startSize = initialSizes[i++] * ScaleSize;
 			
 			ParticleSystemRenderer renderer = system.GetComponent<ParticleSystemRenderer>();
 			if (renderer != null)
 			{
-			  renderer.lengthScale = initialSizes[i++] * gameObject.transform.localScale.magnitude;
-			  renderer.velocityScale = initialSizes[i++] * gameObject.transform.localScale.magnitude;
+			  renderer.lengthScale = initialSizes[i++] * ScaleSize;
+			  renderer.velocityScale = initialSizes[i++] * ScaleSize;
 			}
 		}
 	}
