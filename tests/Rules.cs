@@ -108,6 +108,20 @@ public class Rules
     }
 
     [Fact]
+    public void Bullets_leave_the_weapon_at_most_once_in_five_frames()
+    {
+        Game.play();
+        int bullets = GameLogic.instance.get_bullet_num();
+        BulletManager.instance.fire_self();
+        Game.run("wait 0.1");
+        BulletManager.instance.fire_self();
+        Assert.Equal(bullets - 1, GameLogic.instance.get_bullet_num());
+        Game.run("wait 0.1");
+        BulletManager.instance.fire_self();
+        Assert.Equal(bullets - 2, GameLogic.instance.get_bullet_num());
+    }
+
+    [Fact]
     public void Map_changes_every_third_level_and_running_out_of_bullets_ends_each()
     {
         Game.menu(("bullet_level_0", 1));

@@ -47,6 +47,7 @@ public class BulletManager : MonoBehaviour {
 			can_time++;
 			if (can_time >= 5) {
 				can_create = true;
+				can_time = 0;
 			}
 		}
 	}
