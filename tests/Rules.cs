@@ -122,6 +122,14 @@ public class Rules
     }
 
     [Fact]
+    public void Word_effects_after_hits_are_picked_evenly_among_the_words()
+    {
+        Game.play();
+        for (int i = 0; i < 600; i++) wordeffect.instance.create_effect();
+        Assert.InRange(GameObject.Find("WORDEFFECT").transform.Cast<Transform>().Count(t => t.name == "word1"), 150, 250);
+    }
+
+    [Fact]
     public void Map_changes_every_third_level_and_running_out_of_bullets_ends_each()
     {
         Game.menu(("bullet_level_0", 1));

@@ -21,7 +21,7 @@ public class wordeffect : MonoBehaviour {
 	}
     
     public void create_effect() {
-        int random_id = Random.Range(0,effect.Length+1);
+        int random_id = Random.Range(0,effect.Length);
         if (random_id >= effect.Length) {
             random_id = 0;
         }
