@@ -165,22 +165,25 @@ public class WeaponItem : MonoBehaviour
         {
             obj_upgrade_power_price.GetComponent<UILabel>().text = string.Empty + upgrade_power;
         }
-        if(upgrade_power>GameManager.instance.get_total_coins())
+        if (GameManager.instance)
         {
-            obj_Upgrade_PowerButton.GetComponent<UIButton>().state = UIButtonColor.State.Disabled;
-        }
-        else
-        {
-            obj_Upgrade_PowerButton.GetComponent<UIButton>().state = UIButtonColor.State.Normal;
-        }
+            if(upgrade_power>GameManager.instance.get_total_coins())
+            {
+                obj_Upgrade_PowerButton.GetComponent<UIButton>().state = UIButtonColor.State.Disabled;
+            }
+            else
+            {
+                obj_Upgrade_PowerButton.GetComponent<UIButton>().state = UIButtonColor.State.Normal;
+            }
 
-        if(upgrade_bullet>GameManager.instance.get_total_coins())
-        {
-            obj_Upgrade_NumsButton.GetComponent<UIButton>().state = UIButtonColor.State.Disabled;
-        }
-        else
-        {
-            obj_Upgrade_NumsButton.GetComponent<UIButton>().state = UIButtonColor.State.Normal;
+            if(upgrade_bullet>GameManager.instance.get_total_coins())
+            {
+                obj_Upgrade_NumsButton.GetComponent<UIButton>().state = UIButtonColor.State.Disabled;
+            }
+            else
+            {
+                obj_Upgrade_NumsButton.GetComponent<UIButton>().state = UIButtonColor.State.Normal;
+            }
         }
 
         if (obj_upgrade_bullet_price && obj_upgrade_bullet_price.GetComponent<UILabel>())
