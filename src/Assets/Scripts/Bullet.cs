@@ -75,7 +75,7 @@ public class Bullet : MonoBehaviour {
 		if (!GameLogic.instance.get_is_gaming ()) {
 			Destroy (gameObject);
 		} else {
-			if (target != null ) {
+			if (target != null && twe != null) {
 				if (targetLastPos == target.transform.position) {
 					return;
 				}
