@@ -1,6 +1,6 @@
 // Stand-in for the DOTween plug-in (DG.Tweening): tweens move their target's position, scale or
 // rotation over scaled time with the named ease, call OnComplete at the end and are removed then
-// (unless auto-kill is off) and when their target is destroyed.
+// (unless auto-kill is off), when killed and when their target is destroyed.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -83,6 +83,11 @@ namespace DG.Tweening
             TweenRunner.add(this);
         }
 
+        public void Kill()
+        {
+            TweenRunner.remove(this);
+        }
+
         // true when the tween is to be removed
         internal bool step(float dt)
         {
@@ -134,6 +139,11 @@ namespace DG.Tweening
         {
             if (!runner) runner = new GameObject("[DOTween]").AddComponent<TweenRunner>();
             if (!tweens.Contains(t)) tweens.Add(t);
+        }
+
+        internal static void remove(Tweener t)
+        {
+            tweens.Remove(t);
         }
 
         void Update()

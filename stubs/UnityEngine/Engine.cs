@@ -1,5 +1,6 @@
 // Stand-in for the part of Unity that runs a scene: the frame loop (Awake, Start, Update, Invokes,
-// coroutines, Destroys) and a new empty scene. The host and the tests call it; scripts do not.
+// coroutines, Destroys and OnDestroy) and a new empty scene. The host and the tests call it; scripts
+// do not.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -219,7 +220,11 @@ namespace UnityEngine.SceneManagement
         static void mark(GameObject go)
         {
             go.destroyed = true;
-            foreach (Component c in go.components) c.destroyed = true;
+            foreach (Component c in go.components)
+            {
+                if (c.awoken && !c.destroyed) call(c, "OnDestroy");
+                c.destroyed = true;
+            }
             foreach (Transform child in go.transform.children) mark(child.gameObject);
         }
     }

@@ -108,6 +108,13 @@ public class Bullet : MonoBehaviour {
 		}
 	}
 
+	void OnDestroy()
+	{
+		if (twe != null) {
+			twe.Kill ();
+		}
+	}
+
 	void des()
 	{
 		end_pois = transform.position;
