@@ -222,7 +222,7 @@ namespace UnityEngine.SceneManagement
             go.destroyed = true;
             foreach (Component c in go.components)
             {
-                if (c.awoken && !c.destroyed) call(c, "OnDestroy");
+                if (c.awoken) call(c, "OnDestroy");
                 c.destroyed = true;
             }
             foreach (Transform child in go.transform.children) mark(child.gameObject);
